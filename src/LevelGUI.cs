@@ -32,10 +32,9 @@ public class LevelGUI : MonoBehaviour {
 		{
 			fire_meter.texture = fire_texture;
 		}
-		// Color components above 1 act as full white. Alpha is Health*12, so any health of 1 or
-		// more is already fully opaque.
-		Color col = new Color(128f,128f,128f);
-		col.a = Dragon.GetComponent<DragonUnit>().Health * 12;
+		// Neutral grey; alpha is Health*12 on the 0-255 scale, so the heart fades as Health falls.
+		Color col = new Color(128f/255,128f/255,128f/255);
+		col.a = Dragon.GetComponent<DragonUnit>().Health * 12 / 255f;
 		Debug.Log(col.a);
 
 		// Eases the heart colour 5% of the way toward the target each frame.

@@ -56,10 +56,9 @@ public class MainController : MonoBehaviour {
 		// wave7.
 		GetComponent<BuildingSpawner>().Current_buildings = waveList[wave_Index];
 		yield return new WaitForSeconds(TimeBetweenWaves);
-		// Rotates the list: the first entry is removed, then the new first entry is appended. A
-		// wave list needs at least two entries.
-		GetComponent<BuildingSpawner>().Current_buildings.Remove(GetComponent<BuildingSpawner>().Current_buildings[0]);
+		// Rotates the list: the first entry is appended, then its first occurrence is removed.
 		GetComponent<BuildingSpawner>().Current_buildings.Add(GetComponent<BuildingSpawner>().Current_buildings[0]);
+		GetComponent<BuildingSpawner>().Current_buildings.Remove(GetComponent<BuildingSpawner>().Current_buildings[0]);
 		switch(wave_Index)
 		{
 		case 0:

@@ -43,8 +43,7 @@ public class MouseFly : MonoBehaviour {
 			time -= IncrementTime;
 		}
 		attachObjectToMouse();
-		// Fires once per press, not while held. Releasing only stops the cone for the mouse;
-		// releasing Space leaves it on.
+		// Fires once per press, not while held; releasing either stops the cone.
 		if(Input.GetMouseButtonDown(0) || Input.GetKeyDown(KeyCode.Space))
 		{
 			if(dragon.FireCharge > 0)
@@ -55,7 +54,7 @@ public class MouseFly : MonoBehaviour {
 			}
 		}
 
-		if(Input.GetMouseButtonUp(0))
+		if(Input.GetMouseButtonUp(0) || Input.GetKeyUp(KeyCode.Space))
 		{
 			dragon.StopFire();
 			FireHold = false;

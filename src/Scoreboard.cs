@@ -34,8 +34,8 @@ public class Scoreboard : MonoBehaviour {
 	public void AddPoints(int value)
 	{
 		Debug.Log("ADDING " + value);
-		// Points is rebuilt from scoreAdd each frame, so this addition is lost.
-		Points += value;
+		// Added to the running total, from which Update rebuilds Points each frame.
+		scoreAdd += value;
 	}
 
 }
