@@ -115,7 +115,7 @@ public static class Program
 		GameObject main = Make("Main", null, 0, 0, 0);
 		main.active = false;
 		MainController controller = main.AddComponent<MainController>();
-		controller.TimeBetweenWaves = 5;
+		controller.TimeBetweenWaves = 10;
 		controller.wave1 = new List<GameObject> { house, tower, hut };
 		controller.wave2 = new List<GameObject> { house, tower };
 		controller.wave3 = new List<GameObject> { tower, hut };
