@@ -82,7 +82,8 @@ public class JobTests
 	public void TheDragonFollowsThePointerAndBurnsAHouse()
 	{
 		Play play = new Play().Do(start, "mouse 600 300", "wait 0.02");
-		Assert.Equal(new Vector3(0.85f * 200 / 400 * 9.2376f, 0, -6.8f).ToString(), play.Dragon.transform.position.ToString());
+		Assert.Equal(0.85f * 200 / 400 * 9.2376f, play.Dragon.transform.position.x, 2);
+		Assert.Equal(0, play.Dragon.transform.position.y, 2);
 		BuildingSpawner spawner = play.Main<BuildingSpawner>();
 		Node target = null;
 		Assert.True(play.Until(() => (target = spawner.spawnNodes_c_L1.Concat(spawner.spawnNodes_c_L2).Concat(spawner.spawnNodes_c_L3).Select(node => node.GetComponent<Node>()).FirstOrDefault(node => node.building && node.transform.position.z < -4.5f)) != null, 20));

@@ -77,11 +77,16 @@ namespace UnityEngine
 			routines = new List<Routine>();
 			foreach(Routine routine in waiting)
 			{
-				if(routine.owner.gameObject.live && Time.time >= routine.wake)
+				// An inactive object's coroutines stop.
+				if(!routine.owner.gameObject.live)
+				{
+					continue;
+				}
+				if(Time.time >= routine.wake)
 				{
 					Advance(routine);
 				}
-				else if(routine.owner.gameObject.live)
+				else
 				{
 					routines.Add(routine);
 				}
@@ -115,9 +120,13 @@ namespace UnityEngine
 			}
 			foreach(GameObject shown in objects)
 			{
-				GUITexture texture = shown.live ? shown.GetComponent<GUITexture>() : null;
-				GUIText text = shown.live ? shown.GetComponent<GUIText>() : null;
-				Renderer renderer = shown.live ? shown.GetComponent<Renderer>() : null;
+				if(!shown.live)
+				{
+					continue;
+				}
+				GUITexture texture = shown.GetComponent<GUITexture>();
+				GUIText text = shown.GetComponent<GUIText>();
+				Renderer renderer = shown.GetComponent<Renderer>();
 				if(texture)
 				{
 					Debug.Print(shown.name + ": texture " + Name(texture.texture) + " " + texture.pixelInset + " " + texture.color);
@@ -219,8 +228,12 @@ namespace UnityEngine
 			List<Vector3> centres = new List<Vector3>();
 			foreach(GameObject owner in objects)
 			{
-				Rigidbody body = owner.live ? owner.GetComponent<Rigidbody>() : null;
-				SphereCollider collider = owner.live ? owner.GetComponent<SphereCollider>() : null;
+				if(!owner.live)
+				{
+					continue;
+				}
+				Rigidbody body = owner.GetComponent<Rigidbody>();
+				SphereCollider collider = owner.GetComponent<SphereCollider>();
 				if(body)
 				{
 					owner.transform.position += body.velocity * deltaTime;
