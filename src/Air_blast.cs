@@ -30,15 +30,17 @@ public class Air_blast : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Accumulates frame time; each spawn consumes one spawnTime, so a long frame can spawn
-		// several warnings at once.
+		// Accumulates frame time; each spawn consumes one spawnTime, so a long frame can take
+		// several spawn turns at once.
 		time += Time.deltaTime;
 
 		while(time > spawnTime)
 		{
-			// No node has been touched yet, so stop rather than loop forever waiting for one.
+			// No node has been touched yet: keep one spawn due, drop the rest of the wait, and stop
+			// rather than loop forever waiting for one.
 			if(node == null)
 			{
+				time = spawnTime;
 				break;
 			}
 
@@ -73,6 +75,11 @@ public class Air_blast : MonoBehaviour {
 	}
 	void SpawnWarning()
 	{
+		// A node keeps its one warning; no second one is stacked on it.
+		if(node.GetComponent<shooter_node>().filled)
+		{
+			return;
+		}
 		GameObject warning = Instantiate(warning_prefab ,node.transform.position, node.transform.rotation)as GameObject;
 		// Marking the node filled is what lets AirBlastTrigger fire when this node reaches it.
 		node.GetComponent<shooter_node>().filled = true;

@@ -18,14 +18,15 @@ public class GetBuildings : MonoBehaviour {
 			BuildingNode = other.gameObject;
 			build_index = other.gameObject.GetComponent<Node>().index;
 			MainController.GetComponent<BuildingTransfer>().Spawn();
-			StartCoroutine(ClearHouse());
+			StartCoroutine(ClearHouse(BuildingNode));
 		}
 
 	}
 
 
 
-	IEnumerator ClearHouse()
+	// The node is handed in, so a second node entering during the wait does not take its place.
+	IEnumerator ClearHouse(GameObject BuildingNode)
 	{
 
 		yield return new WaitForSeconds(0.2f);

@@ -61,6 +61,16 @@ public class JobTests
 		GameObject building = copy.building;
 		Assert.True(play.Until(() => !building, 15));
 		Assert.True(copy.transform.position.y < -3);
+
+		// A faster planet brings two filled nodes to the face within the 0.2 s wait; each is
+		// cleared in its turn.
+		play.Main<MainController>().backSphere.GetComponent<SphereRotate>().Xrot = -180;
+		List<Node> pair = spawner.spawnNodes_f_L1.Select(node => node.GetComponent<Node>()).Where(node => node.transform.position.z < 29 && node.transform.position.y > 2).OrderBy(node => node.transform.position.y).Take(2).ToList();
+		pair.ForEach(node => play.Main<BackSpawnSpot>().SpawnObject(node.gameObject, 0));
+		Assert.True(play.Until(() => !pair[0].filled, 1));
+		Assert.True(pair[1].filled);
+		play.Do("wait 0.2");
+		Assert.False(pair[1].filled);
 	}
 
 	[Fact]
