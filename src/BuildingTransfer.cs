@@ -31,9 +31,6 @@ public class BuildingTransfer : MonoBehaviour {
 		}
 		if(GetTriggerR.GetComponent<GetBuildings>().BuildingNode != null && GetTriggerR.GetComponent<GetBuildings>().BuildingNode.GetComponent<Node>().building != null)
 		{
-			// These two locals are read but not used by the spawn below.
-			GameObject node = SpawnTrigger_R.GetComponent<GetNode>().node;
-			int current_index = node.GetComponent<Node>().index;
 			MainController.GetComponent<BuildingSpawner>().FrontHouseSpawn(SpawnTrigger_R.GetComponent<GetNode>().node , GetTriggerR.GetComponent<GetBuildings>().build_index);	
 		}
 

@@ -3,7 +3,6 @@ using UnityEngine;
 public class MusicSelector : MonoBehaviour {
 
 	public AudioClip[] myMusic;
-	public MusicSelector(){}
 
 	// Use this for initialization
 	void Start () {

@@ -12,7 +12,6 @@ public class Scoreboard : MonoBehaviour {
 	void OnGUI()
 	{
 
-		string sc = ScoreAddRound.ToString();
 		GUIStyle sz = new GUIStyle();
 		sz.font = end_font;
 		sz.fontSize = 15;
