@@ -35,14 +35,14 @@ public class AirBlastTrigger : MonoBehaviour {
 	{
 		// Picks one of the two cannon groups at random, then one of its first eight children. Each
 		// group needs at least eight child cannons or the index is out of range.
-		int ran = Random.Range(0,2);
-		int rad = Random.Range(0,8);
-		if(ran == 1){
-			return cannons1[rad];
+		int group = Random.Range(0,2);
+		int index = Random.Range(0,8);
+		if(group == 1){
+			return cannons1[index];
 		}
 		else
 		{
-			return cannons2[rad];
+			return cannons2[index];
 		}
 
 	}

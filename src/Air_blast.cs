@@ -83,7 +83,7 @@ public class Air_blast : MonoBehaviour {
 		GameObject warning = Instantiate(warning_prefab ,node.transform.position, node.transform.rotation)as GameObject;
 		// Marking the node filled is what lets AirBlastTrigger fire when this node reaches it.
 		node.GetComponent<shooter_node>().filled = true;
-		node.GetComponent<shooter_node>().person = warning;
+		node.GetComponent<shooter_node>().warning = warning;
 		warning.transform.parent = node.transform;
 	}
 	

@@ -65,9 +65,9 @@ public class BackSpawnSpot : MonoBehaviour {
 			}
 			break;
 		case 1:
-			int orNot = Random.Range(0,2);
+			int lane = Random.Range(0,2);
 			// spawners must hold at least two entries, since this indexes 0 or 1.
-			SpawnObject(spawners[orNot].GetComponent<GetNode>().node, orNot);
+			SpawnObject(spawners[lane].GetComponent<GetNode>().node, lane);
 			break;
 		}
 

@@ -6,5 +6,5 @@ using UnityEngine;
 /// </summary>
 public class shooter_node : MonoBehaviour {
 	public bool filled;
-	public GameObject person;
+	public GameObject warning;
 }
